@@ -58,6 +58,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AnalysisCountsOnlyTheRatingsGiven()
+        {
+            // A results grid with the new-entry row the grid gives by default.
+            Grid("Results").AllowUserToAddRows = true;
+            Analyse(new[] { 0.7m, 0.7m, 0.7m }, new[] { 0.3m, 0.3m, 0.9m }, new[] { 0.8m, 0.9m, 0.8m });
+
+            Assert.Equal(new object[] { 0.0m, 0.15396m, 0.02566m }, Row("Statistics", 0));
+            Assert.Equal(new object[] { 3, 2, 3 }, Row("Statistics", 2));
+            Assert.Equal(new object[] { "100%", "66%", "100%" }, Row("Statistics", 3));
+        }
+
+        [Fact]
         public void CalculateRnkGivesDenseRanksHighestFirst()
         {
             decimal[] values = { 0.7m, 0.9m, 0.7m, 0.5m };

@@ -52,10 +52,13 @@ namespace Analysis
             // Gets the results of the square root and stores them per item in a dictionary
             for (int column = 1; column < resultsGrid.Columns.Count; column++)
             {
-                // Every grid row is read, including any empty row. Its null value converts to 0
-                // and is stored as a zero deviation, which adds to the under‑0.2 count.
+                // Every grid row is read, but an empty cell, such as the grid's new-entry row, holds
+                // no deviation and is skipped, so it adds nothing to the means or under‑0.2 counts.
                 for (int row = 0; row < resultsGrid.RowCount; row++)
                 {
+                    if (resultsGrid[column, row].Value == null)
+                        continue;
+
                     if (dictResults.ContainsKey("Item" + column))
                     {
                         if (Convert.ToDecimal(resultsGrid[column, row].Value) == 0)
