@@ -235,6 +235,11 @@ namespace DataEntry
 
         private void Export(string ConstructName)
         {
+            // Declared outside the try so that a failed export can still quit and release Excel.
+            Excel.Application xlApp = null;
+            Excel.Workbook xlWorkBook = null;
+            Excel.Worksheet xlSheet = null;
+
             try
             {
                 // The suggested name is the caption plus ".xlsx"; a caption of "Bridge" gives
@@ -260,9 +265,9 @@ namespace DataEntry
                     int j = 0;
 
                     object misValue = System.Reflection.Missing.Value;
-                    Excel.Application xlApp = new Excel.Application();
-                    Excel.Workbook xlWorkBook = xlApp.Workbooks.Add(misValue);
-                    Excel.Worksheet xlSheet = (Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+                    xlApp = new Excel.Application();
+                    xlWorkBook = xlApp.Workbooks.Add(misValue);
+                    xlSheet = (Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
 
                     Excel.Range excelCell = (Excel.Range)xlSheet.Cells[1, 1];
                     excelCell.Value = "Defuzzification Report";
@@ -304,6 +309,17 @@ namespace DataEntry
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+
+                // A failed export quits Excel without saving and releases it, so no Excel process
+                // is left holding the workbook.
+                if (xlApp != null)
+                {
+                    xlApp.DisplayAlerts = false;
+                    xlApp.Quit();
+                    ReleaseObject(xlSheet);
+                    ReleaseObject(xlWorkBook);
+                    ReleaseObject(xlApp);
+                }
             }
 
         }
