@@ -80,7 +80,8 @@ namespace DataEntry
 
             }
             catch (Exception ex)
-            { 
+            {
+                eUpdateStatusLabel("Failed to analyse the data!! " + ex.Message);
             }
 
         }
@@ -220,6 +221,7 @@ namespace DataEntry
             }
             catch (Exception ex)
             {
+                eUpdateStatusLabel("Please make sure all the items are numbers!! " + ex.Message);
                 return false;
             }
         }
