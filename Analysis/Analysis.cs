@@ -6,7 +6,6 @@ using System.Drawing;
 
 namespace Analysis
 {
-    // Required Class Analysis
     public class cAnalysis
     {
         Dictionary<string, List<decimal>> dictDataEntry = new Dictionary<string, List<decimal>>();
@@ -137,7 +136,7 @@ namespace Analysis
 
             foreach (decimal item in o.Value)
             {
-                if (item < Convert.ToDecimal(0.2))
+                if (item < 0.2m)
                 {
                     count++;
                 }
@@ -360,7 +359,7 @@ namespace Analysis
                 {
                     // Deviation of one rating from the item mean: sqrt((1/3)·d²) = |d|/√3.
                     // Example: mean 0.6, rating 0.9 gives 0.3/1.732 ≈ 0.17321.
-                    var calculations = Math.Sqrt(Convert.ToDouble(0.3333333333333333) * Math.Pow(Convert.ToDouble(Math.Abs(fItemCalculatedValue - value)), 2));
+                    var calculations = Math.Sqrt(0.3333333333333333 * Math.Pow(Convert.ToDouble(Math.Abs(fItemCalculatedValue - value)), 2));
                     var result = Math.Round(calculations, 5);
                     // A zero result is stored as the decimal parsed from "0.0", which equals zero
                     // numerically.
