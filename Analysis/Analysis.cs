@@ -111,10 +111,10 @@ namespace Analysis
                 });
                 // An item with no values divides by zero and throws a DivideByZeroException. The
                 // same holds for every per-item average in this class.
-                decimal GetItemCalculatedAvg = sum / item.Value.Count;
-                statisticsGrid[iAvgCount, 0].Value = Math.Round(GetItemCalculatedAvg, 5);
+                decimal fItemCalculatedAvg = sum / item.Value.Count;
+                statisticsGrid[iAvgCount, 0].Value = Math.Round(fItemCalculatedAvg, 5);
                 GetItemLessThanZeroPointTwo(statisticsGrid, iAvgCount, item);
-                iFinalAvg += GetItemCalculatedAvg; // To display the average for the alternatives
+                iFinalAvg += fItemCalculatedAvg; // To display the average for the alternatives
                 iAvgCount++;
             }
 
@@ -129,12 +129,12 @@ namespace Analysis
         /// </summary>
         /// <param name="statisticsGrid">Statistics grid</param>
         /// <param name="iAvgCount">Count</param>
-        /// <param name="o">List of the datagrid view</param>
-        private void GetItemLessThanZeroPointTwo(DataGridView statisticsGrid, int iAvgCount, KeyValuePair<string, List<decimal>> o)
+        /// <param name="itemResults">List of the datagrid view</param>
+        private void GetItemLessThanZeroPointTwo(DataGridView statisticsGrid, int iAvgCount, KeyValuePair<string, List<decimal>> itemResults)
         {
             int count = 0;
 
-            foreach (decimal item in o.Value)
+            foreach (decimal item in itemResults.Value)
             {
                 if (item < 0.2m)
                 {
@@ -154,13 +154,13 @@ namespace Analysis
             int column = 1;
             int iTotalPercent = 0;
 
-            foreach (var a in dictResults)
+            foreach (var item in dictResults)
             {
                 // Integer arithmetic truncates the percentage. Example: 2 of 3 deviations under
                 // 0.2 gives 200/3 = 66, not 67.
-                int sum = ((Convert.ToInt32(statisticsGrid[column, 2].Value) * 100) / a.Value.Count);
-                iTotalPercent += sum;
-                statisticsGrid[column, 3].Value = sum + "%";
+                int percent = ((Convert.ToInt32(statisticsGrid[column, 2].Value) * 100) / item.Value.Count);
+                iTotalPercent += percent;
+                statisticsGrid[column, 3].Value = percent + "%";
                 column++;
             }
             // The overall agreement is the integer mean of the already truncated per-item
@@ -191,11 +191,11 @@ namespace Analysis
                 });
                 // The mean is rounded before the acceptance test and the ranking, so items that
                 // differ only beyond the fifth decimal place share a rank.
-                decimal GetItemCalculatedAvg = Math.Round(sum / item.Value.Count, 5);
-                statisticsGrid[column, 5].Value = GetItemCalculatedAvg;
+                decimal fItemCalculatedAvg = Math.Round(sum / item.Value.Count, 5);
+                statisticsGrid[column, 5].Value = fItemCalculatedAvg;
 
                 // Checks the number of the items that are greater than 0.5 from the data entry table and defuzzification
-                if (Convert.ToInt32(statisticsGrid[dictResults.Count, 4].Value) > 75 && Convert.ToDouble(GetItemCalculatedAvg) > 0.5)
+                if (Convert.ToInt32(statisticsGrid[dictResults.Count, 4].Value) > 75 && Convert.ToDouble(fItemCalculatedAvg) > 0.5)
                 {
                     statisticsGrid[column, 7].Value = "Accept";
                     statisticsGrid[column, 7].Style.BackColor = Color.Green;
@@ -205,7 +205,7 @@ namespace Analysis
                     statisticsGrid[column, 7].Value = "Reject";
                     statisticsGrid[column, 7].Style.BackColor = Color.Red;
                 }
-                lValues.Add(GetItemCalculatedAvg);
+                lValues.Add(fItemCalculatedAvg);
                 column++;
             }
 
@@ -393,11 +393,11 @@ namespace Analysis
                 {
                      sum += x;
                 });
-                decimal GetItemCalculatedAvg = sum / item.Value.Count;
+                decimal fItemCalculatedAvg = sum / item.Value.Count;
                 // The average is written in the row just below the last rating of each item, so
                 // the grid needs at least one more row than the number of ratings.
                 dataEntryGrid[iAvgCount, item.Value.Count].Value = "";
-                dataEntryGrid[iAvgCount, item.Value.Count].Value = Math.Round(GetItemCalculatedAvg, 5);
+                dataEntryGrid[iAvgCount, item.Value.Count].Value = Math.Round(fItemCalculatedAvg, 5);
                 dataEntryGrid[iAvgCount, item.Value.Count].Style.BackColor = Color.YellowGreen;
                 iAvgCount++;
             }
