@@ -420,7 +420,7 @@ namespace DataEntry
 
                 myRange.BorderAround2(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                 myRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
-                myRange.Borders.Weight = 2d;
+                myRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
 
                 myRange.Font.Bold = true;
                 myRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
@@ -440,7 +440,7 @@ namespace DataEntry
                         myRange.Value2 = resultsGrid[j, i].Value == null ? "" : resultsGrid[j, i].Value;
                         myRange.BorderAround2(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                         myRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
-                        myRange.Borders.Weight = 1d;
+                        myRange.Borders.Weight = Excel.XlBorderWeight.xlHairline;
 
                         myRange.Font.Bold = true;
 
@@ -473,7 +473,7 @@ namespace DataEntry
 
                 myRange.BorderAround2(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                 myRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
-                myRange.Borders.Weight = 2d;
+                myRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
 
                 myRange.Font.Bold = true;
                 myRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
@@ -492,7 +492,7 @@ namespace DataEntry
                         myRange.Value2 = statisticsGrid[j, i].Value == null ? "" : statisticsGrid[j, i].Value;
                         myRange.BorderAround2(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                         myRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
-                        myRange.Borders.Weight = 1d;
+                        myRange.Borders.Weight = Excel.XlBorderWeight.xlHairline;
 
                         myRange.Font.Bold = true;
 

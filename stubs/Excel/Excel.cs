@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlRgbColor { rgbLightBlue, rgbLightCyan, rgbLightYellow, rgbLemonChiffon }
     public enum XlHAlign { xlHAlignCenter }
     public enum XlLineStyle { xlContinuous }
-    public enum XlBorderWeight { xlThin }
+    public enum XlBorderWeight { xlHairline = 1, xlThin = 2 }
     public enum XlColorIndex { xlColorIndexAutomatic }
     public enum XlChartType { xlXYScatter, xlBarClustered, xlDoughnut }
     public enum XlSaveAsAccessMode { xlExclusive }
@@ -233,14 +233,13 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         // A continuous line is drawn thin until a weight is set.
-        public XlLineStyle LineStyle { set { Weight = 2d; } }
+        public XlLineStyle LineStyle { set { Weight = XlBorderWeight.xlThin; } }
 
-        // Excel's weights: 1 is a hairline, 2 a thin line.
-        public double Weight
+        public XlBorderWeight Weight
         {
             set
             {
-                ExcelBorderStyle style = value < 2 ? ExcelBorderStyle.Hair : ExcelBorderStyle.Thin;
+                ExcelBorderStyle style = value == XlBorderWeight.xlHairline ? ExcelBorderStyle.Hair : ExcelBorderStyle.Thin;
                 border.Top.Style = border.Bottom.Style = border.Left.Style = border.Right.Style = style;
             }
         }
