@@ -402,7 +402,7 @@ namespace DataEntry
                         {
                             // StartRow must be the first statistics data row, since grid row 0 was
                             // written there.
-                            return (Excel.Range)xlSheet.get_Range((Excel.Range)xlSheet.Cells[StartRow + row, 1], (Excel.Range)xlSheet.Cells[StartRow + row, statisticsGrid.Columns.Count]).Cells;
+                            return xlSheet.get_Range((Excel.Range)xlSheet.Cells[StartRow + row, 1], (Excel.Range)xlSheet.Cells[StartRow + row, statisticsGrid.Columns.Count]).Cells;
                         }
                 }
             }
